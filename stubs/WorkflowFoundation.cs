@@ -194,7 +194,18 @@ namespace System.Workflow.Runtime
 
         public WorkflowInstance CreateWorkflow(Type workflowType)
         {
-            return new WorkflowInstance(this, (Activity)Activator.CreateInstance(workflowType));
+            return this.CreateWorkflow(workflowType, new Dictionary<string, object>());
+        }
+
+        // Each named argument sets the workflow's public property of that name before the run.
+        public WorkflowInstance CreateWorkflow(Type workflowType, Dictionary<string, object> namedArgumentValues)
+        {
+            Activity workflow = (Activity)Activator.CreateInstance(workflowType);
+            foreach (KeyValuePair<string, object> argument in namedArgumentValues)
+            {
+                workflowType.GetProperty(argument.Key).SetValue(workflow, argument.Value, null);
+            }
+            return new WorkflowInstance(this, workflow);
         }
 
         internal void Run(Activity workflow)

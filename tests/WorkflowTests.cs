@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Threading;
+using System.Workflow.Runtime;
 using WFConsumer;
 using Xunit;
 
@@ -33,6 +36,28 @@ namespace WFConsumer.Tests
             });
 
             Assert.Equal("PropertyString: \nPropertyListString: \nPropertyInt: 0\n", output.Replace(Environment.NewLine, "\n"));
+        }
+
+        [Fact]
+        public void WorkflowHandsItsNamedArgumentsToTheStep()
+        {
+            Dictionary<string, object> arguments = new Dictionary<string, object>();
+            arguments.Add("StringProperty", "two words");
+            arguments.Add("ListStringProperty", new List<string> { "a", "b" });
+            arguments.Add("IntProperty", -7);
+
+            string output = CaptureConsole(delegate
+            {
+                using (WorkflowRuntime wfRuntime = new WorkflowRuntime())
+                {
+                    AutoResetEvent completed = new AutoResetEvent(false);
+                    wfRuntime.WorkflowCompleted += delegate { completed.Set(); };
+                    wfRuntime.CreateWorkflow(typeof(Workflow1), arguments).Start();
+                    Assert.True(completed.WaitOne(TimeSpan.FromSeconds(10)));
+                }
+            });
+
+            Assert.Equal("PropertyString: two words\nPropertyListString: a, b\nPropertyInt: -7\n", output.Replace(Environment.NewLine, "\n"));
         }
     }
 }
